@@ -46,7 +46,7 @@ namespace ACTLoginTest.Tests
             return path;
         }
 
-        private void Type(string database, string user, string password, bool lockDatabase = false)
+        private void TypeIn(string database, string user, string password, bool lockDatabase = false)
         {
             Find<TextBox>("textDatabase").Text = database;
             Find<TextBox>("textUsername").Text = user;
@@ -77,28 +77,28 @@ namespace ACTLoginTest.Tests
         {
             string pad = WritePad("Sales", "Ann=secret\n\nBob=\n");
 
-            Type(pad, "ANN", "secret");
+            TypeIn(pad, "ANN", "secret");
             string[] lines = Click("buttonLoginWithPad");
             Assert.Contains("***** Logged On Successfully *****", lines);
             Assert.StartsWith("Logon test completed at ", lines.Last());
 
-            Type(pad, "Ann", "Secret");
+            TypeIn(pad, "Ann", "Secret");
             Assert.Contains("Logon Error: InvalidLogonException", Click("buttonLoginWithPad"));
 
-            Type(pad, "Carl", "");
+            TypeIn(pad, "Carl", "");
             Assert.Contains("Logon Error: InvalidLogonException", Click("buttonLoginWithPad"));
 
-            Type("", "Ann", "secret");
+            TypeIn("", "Ann", "secret");
             Assert.Contains("Logon Error: MissingDatabaseException", Click("buttonLoginWithPad"));
 
-            Type(WritePad("Broken", "Ann=secret\nBob\n"), "Ann", "secret");
+            TypeIn(WritePad("Broken", "Ann=secret\nBob\n"), "Ann", "secret");
             Assert.Contains("Logon Error: PADObjectException", Click("buttonLoginWithPad"));
         }
 
         [Fact]
         public void LoginWithPadLocksAndUnlocks()
         {
-            Type(WritePad("Sales", "Ann=secret\nBob=\n"), "bob", "", true);
+            TypeIn(WritePad("Sales", "Ann=secret\nBob=\n"), "bob", "", true);
             string[] lines = Click("buttonLoginWithPad");
             Assert.Contains("Attempting to Lock the database.", lines);
             Assert.Contains("Lock info (LockReason): RecurPost", lines);
@@ -113,7 +113,7 @@ namespace ACTLoginTest.Tests
         public void LoginWithDatabaseNameOnThisMachineOnly()
         {
             Environment.SetEnvironmentVariable("ACT_DATABASES", folder);
-            Type(WritePad("Sales", "Ann=secret\n"), "Ann", "secret", true);
+            TypeIn(WritePad("Sales", "Ann=secret\n"), "Ann", "secret", true);
             string[] lines = Click("buttonDatabaseLogin");
             Assert.Contains("***** Logged On Successfully *****", lines);
             Assert.Contains("*** Database Locked ***", lines);
